@@ -51,6 +51,8 @@ public class SafePlayer : MonoBehaviour
         SafeTimerReady = false;
         yield return new WaitForSeconds(5);
         SafeTimerReady = true;
+        // Coroutines resume after Update, so the flag is held through one frame's Update.
+        yield return null;
         StartCoroutine(SafePointTimer());
     }
 }

@@ -17,6 +17,7 @@ public class SafeRespawn : MonoBehaviour
             float P_x = PlayerPrefs.GetFloat("p_x");
             float P_y = PlayerPrefs.GetFloat("p_y");
             float P_z = PlayerPrefs.GetFloat("p_z");       
+            Player.transform.position = new Vector3(P_x, P_y, P_z);
 
             PlayerPrefs.SetInt("TimeToLoad", 0);
             PlayerPrefs.Save();

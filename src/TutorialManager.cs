@@ -4,7 +4,7 @@ using UnityEngine;
 
 public class TutorialManager : MonoBehaviour
 {
-    public EP_Container_Character CharContainer;
+    public PlayerHealth CharContainer;
     public GameObject BridgeBoxS;
     public GameObject JumpBoxS;
     public GameObject JumpBoxParentIsland;
@@ -21,7 +21,7 @@ public class TutorialManager : MonoBehaviour
     void Start()
     {
         // Replaces inspector references with the first container found in the scene.
-        CharContainer = FindObjectOfType<EP_Container_Character>();
+        CharContainer = FindObjectOfType<PlayerHealth>();
         PlayerJumped = false;
         myAnim = GetComponent<Animator>();
         enemy_anim = enemy.GetComponent<Animator>();

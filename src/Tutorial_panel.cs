@@ -22,6 +22,7 @@ public class Tutorial_panel : MonoBehaviour
 
     public void MoveUp()
     {
-
+        newPos = transform.position + Vector3.up * MoveUpDistance;
+        transform.position = newPos;
     }
 }

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class BridgeBox : MonoBehaviour
+{
+    public bool Energized;
+}
