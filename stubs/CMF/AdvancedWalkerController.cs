@@ -2,20 +2,13 @@
 // here: it keeps the momentum given to it and moves its object by it each frame.
 using UnityEngine;
 
-namespace CMF
+namespace CMF;
+
+public class AdvancedWalkerController : MonoBehaviour
 {
-    public class AdvancedWalkerController : MonoBehaviour
-    {
-        public Vector3 momentum;
+    public Vector3 momentum;
 
-        public void AddMomentum(Vector3 _momentum)
-        {
-            momentum += _momentum;
-        }
+    public void AddMomentum(Vector3 _momentum) => momentum += _momentum;
 
-        void Update()
-        {
-            transform.position += momentum * Time.deltaTime;
-        }
-    }
+    void Update() => transform.position += momentum * Time.deltaTime;
 }

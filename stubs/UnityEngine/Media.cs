@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's rendering, animation, sound, UI and navigation: there is no
-// renderer, sound device or path finding here, so each only keeps what it was told.
+// renderer, sound device or path finding here, so each only keeps what it is told.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -28,46 +28,27 @@ namespace UnityEngine
         }
     }
 
+    /// <summary>
+    /// Keeps the bools and triggers set; GetBool reads either.
+    /// </summary>
     public class Animator : Behaviour
     {
-        HashSet<string> set = new HashSet<string>();
+        Dictionary<string, bool> parameters = new();
 
-        public void SetBool(string name, bool value)
-        {
-            if (value)
-            {
-                set.Add(name);
-            }
-            else
-            {
-                set.Remove(name);
-            }
-        }
+        public void SetBool(string name, bool value) => parameters[name] = value;
 
-        public void SetTrigger(string name)
-        {
-            set.Add(name);
-        }
+        public void SetTrigger(string name) => parameters[name] = true;
 
-        public bool GetBool(string name)
-        {
-            return set.Contains(name);
-        }
+        public bool GetBool(string name) => parameters.GetValueOrDefault(name);
     }
 
     public class Animation : Behaviour
     {
         string playing;
 
-        public void Play(string animation)
-        {
-            playing = animation;
-        }
+        public void Play(string animation) => playing = animation;
 
-        public bool IsPlaying(string name)
-        {
-            return playing == name;
-        }
+        public bool IsPlaying(string name) => playing == name;
     }
 
     public class AudioClip : Object
@@ -77,24 +58,16 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1;
-        public float pitch = 1;
+        public float volume = 1, pitch = 1;
         public bool isPlaying;
         /// <summary>
-        /// The playback position; the host moves it on, as there is no sound device.
+        /// The playback position, which Play sets back to the start; the host moves it on.
         /// </summary>
         public float time;
 
-        public void Play()
-        {
-            isPlaying = true;
-            time = 0;
-        }
+        public void Play() => (isPlaying, time) = (true, 0);
 
-        public void PlayOneShot(AudioClip clip)
-        {
-            isPlaying = true;
-        }
+        public void PlayOneShot(AudioClip clip) => isPlaying = true;
     }
 }
 
@@ -113,9 +86,6 @@ namespace UnityEngine.AI
         public Vector3 destination;
         public float stoppingDistance;
 
-        public void SetDestination(Vector3 target)
-        {
-            destination = target;
-        }
+        public void SetDestination(Vector3 target) => destination = target;
     }
 }
