@@ -22,19 +22,15 @@ public class EnemyTests : SceneTest
     [Fact]
     public void EnemyChasesThePlayerWithinLookRadiusAndTurnsTowardItWhenClose()
     {
+        enemy.transform.position = new Vector3(1, 0, 12);
+        Run(0.02f);
+        AssertNear(Vector3.zero, agent.destination);
+        enemy.transform.position = new Vector3(1, 0, 8);
         Run(0.02f);
         AssertNear(player.transform.position, agent.destination);
         enemy.transform.position = new Vector3(1, 0, 1.5f);
         Run(2);
         AssertNear(Vector3.back, enemy.transform.forward);
-    }
-
-    [Fact]
-    public void EnemyOutsideLookRadiusDoesNotChase()
-    {
-        enemy.transform.position = new Vector3(1, 0, 12);
-        Run(0.02f);
-        AssertNear(Vector3.zero, agent.destination);
     }
 
     [Fact]

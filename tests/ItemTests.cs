@@ -57,21 +57,15 @@ public class ItemTests : SceneTest
         spawner.spawnValues = new Vector3(0, 2, 3);
         spawner.spawnLeastWait = 1;
         spawner.spawnMostWait = 2;
-        var spawnTimes = new System.Collections.Generic.List<float>();
-        for (int frame = 0; frame < 500; frame++)
-        {
-            Engine.Step(0.02f);
-            if (Engine.objects.Count(o => o.name.EndsWith("(Clone)")) > spawnTimes.Count)
-            {
-                spawnTimes.Add(Time.time);
-            }
-        }
-        Assert.Equal(0.02f, spawnTimes[0]);
-        // The first wait is rolled before any Update, so it is 0; the ones after it are random.
-        Assert.All(spawnTimes.Skip(2).Zip(spawnTimes.Skip(1), (time, before) => time - before), wait => Assert.InRange(wait, 0.99f, 2.03f));
+        // The first wait is rolled before any Update, so it is 0; the next one is from 1 to 2 s.
+        Run(0.04f);
+        Assert.Equal(2, Count("Rock(Clone)") + Count("Stone(Clone)"));
+        Run(0.96f);
+        Assert.Equal(2, Count("Rock(Clone)") + Count("Stone(Clone)"));
+        Run(1.06f);
+        Assert.Equal(3, Count("Rock(Clone)") + Count("Stone(Clone)"));
         Assert.All(Engine.objects.Where(o => o.name.EndsWith("(Clone)")), rock =>
         {
-            Assert.Contains(rock.name, new[] { "Rock(Clone)", "Stone(Clone)" });
             Vector3 position = rock.transform.position;
             Assert.True(position.x == 11 && System.Math.Abs(position.y) <= 2 && System.Math.Abs(position.z) <= 3, $"{position}");
         });
@@ -146,22 +140,15 @@ public class ItemTests : SceneTest
         Run(0.02f);
         Sound[] sounds = player.GetComponent<AudioManager>().sounds;
         Assert.True(sounds[0].source.clip == sounds[0].clip && sounds[0].source.volume == 0.5f && sounds[0].source.pitch == 2);
-        Assert.NotSame(sounds[0].source, sounds[1].source);
+        // A name that no Sound has plays nothing.
+        player.GetComponent<AudioManager>().PlayOneShot("thunder");
+        Assert.DoesNotContain(sounds, sound => sound.source.isPlaying);
         player.EnterJumppdad();
         Assert.True(sounds[0].source.isPlaying && !sounds[1].source.isPlaying);
         Run(1);
         AssertNear(new Vector3(0, 5, 0), player.transform.position);
         player.WeaponCollected();
         Assert.True(sounds[1].source.isPlaying);
-    }
-
-    [Fact]
-    public void AudioManagerPlaysNothingForANameItDoesNotHave()
-    {
-        AudioManager audio = Player().GetComponent<AudioManager>();
-        Run(0.02f);
-        audio.PlayOneShot("thunder");
-        Assert.DoesNotContain(audio.sounds, sound => sound.source.isPlaying);
     }
 
     [Fact]

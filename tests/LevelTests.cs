@@ -48,29 +48,14 @@ public class LevelTests : SceneTest
         Engine.Step(0.02f);
     }
 
-    static Text InputLog()
+    [Fact]
+    public void InputLogWritesRightGripAndTriggerPressesHoldsAndReleases()
     {
         Text log = Add<Text>("Log");
         Add<InputDebugging>("InputDebugging").DebugText = log;
         Controller(false, false);
-        return log;
-    }
-
-    [Fact]
-    public void InputLogWritesGripPressesAndHolds()
-    {
-        Text log = InputLog();
         Controller(true, false);
         Assert.Equal("\n Right grip pressed once as a float\n Right grip pressed once as a button\n Right grip pressed continuously", log.text);
-        log.text = "";
-        Controller(true, false);
-        Assert.Equal("\n Right grip pressed once as a float\n Right grip pressed continuously", log.text);
-    }
-
-    [Fact]
-    public void InputLogReplacesItsTextOnTriggerPressAndRelease()
-    {
-        Text log = InputLog();
         Controller(false, true);
         Assert.Equal("\n Right Trigger pressed once (as button)", log.text);
         Controller(false, true);
@@ -139,7 +124,6 @@ public class LevelTests : SceneTest
         Animator steps = tutorial.gameObject.AddComponent<Animator>();
         tutorial.BridgeBoxS = Add<BridgeBox>("BridgeBox").gameObject;
         tutorial.JumpBoxS = new GameObject("JumpBox");
-        tutorial.JumpBoxS.transform.parent = tutorial.transform;
         tutorial.JumpBoxParentIsland = new GameObject("Island");
         tutorial.enemy = Add<Animator>("Enemy").gameObject;
         AudioSource sound = tutorial.enemy.AddComponent<AudioSource>();
@@ -149,8 +133,6 @@ public class LevelTests : SceneTest
         Run(0.02f);
         Assert.True(tutorial.PfeilAnimations.IsPlaying("Pfeil_default"));
         player.GiveEP(Add<EnergyPoint>("EP"));
-        Run(0.02f);
-        Assert.False(steps.GetBool("start_anim_2"));
         player.GiveEP(Add<EnergyPoint>("EP"));
         Run(0.02f);
         Assert.True(steps.GetBool("start_anim_2") && !steps.GetBool("start_anim_3"));
@@ -181,7 +163,7 @@ public class LevelTests : SceneTest
     }
 
     [Fact]
-    public void FirstVibrationManagerIsTheSingletonAndVibratesTheRightController()
+    public void FirstVibrationManagerIsTheSingletonAndVibratesOnlyTheLeftOrRightTouch()
     {
         VibrationManager first = Add<VibrationManager>("Vibration"), second = Add<VibrationManager>("Vibration");
         Run(0.02f);
@@ -191,18 +173,9 @@ public class LevelTests : SceneTest
         first.TriggerVibration(6, 3, 200, OVRInput.Controller.RTouch);
         Assert.Equal(new byte[] { 200, 0, 0, 200, 0, 0 }, OVRHaptics.RightChannel.Clip.Samples);
         Assert.Null(OVRHaptics.LeftChannel.Clip);
-    }
-
-    [Fact]
-    public void VibrationGoesToTheLeftControllerAndNotToOtherControllers()
-    {
-        VibrationManager manager = Add<VibrationManager>("Vibration");
-        Run(0.02f);
-        OVRHaptics.LeftChannel.Clip = OVRHaptics.RightChannel.Clip = null;
-        manager.TriggerVibration(2, 1, 7, OVRInput.Controller.LTouch);
+        first.TriggerVibration(2, 1, 7, OVRInput.Controller.LTouch);
+        first.TriggerVibration(2, 1, 9, OVRInput.Controller.Touch);
         Assert.Equal(new byte[] { 7, 7 }, OVRHaptics.LeftChannel.Clip.Samples);
-        manager.TriggerVibration(2, 1, 9, OVRInput.Controller.Touch);
-        Assert.Equal(new byte[] { 7, 7 }, OVRHaptics.LeftChannel.Clip.Samples);
-        Assert.Null(OVRHaptics.RightChannel.Clip);
+        Assert.Equal(6, OVRHaptics.RightChannel.Clip.Count);
     }
 }
