@@ -55,14 +55,14 @@ public class ItemTests : SceneTest
         Fels_Spawner2 spawner = Add<Fels_Spawner2>("Spawner", new Vector3(10, 0, 0));
         spawner.Felsen = new[] { new GameObject("Rock"), new GameObject("Stone") };
         spawner.spawnValues = new Vector3(0, 2, 3);
-        spawner.spawnLeastWait = 1;
+        spawner.spawnLeastWait = 1.5f;
         spawner.spawnMostWait = 2;
-        // The first wait is rolled before any Update, so it is 0; the next one is from 1 to 2 s.
+        // The first wait is rolled before any Update, so it is 0; the next one is from 1.5 to 2 s.
         Run(0.04f);
         Assert.Equal(2, Count("Rock(Clone)") + Count("Stone(Clone)"));
-        Run(0.96f);
+        Run(1.46f);
         Assert.Equal(2, Count("Rock(Clone)") + Count("Stone(Clone)"));
-        Run(1.06f);
+        Run(0.56f);
         Assert.Equal(3, Count("Rock(Clone)") + Count("Stone(Clone)"));
         Assert.All(Engine.objects.Where(o => o.name.EndsWith("(Clone)")), rock =>
         {
