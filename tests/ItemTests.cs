@@ -57,13 +57,14 @@ public class ItemTests : SceneTest
         spawner.spawnValues = new Vector3(0, 2, 3);
         spawner.spawnLeastWait = 1.5f;
         spawner.spawnMostWait = 2;
+        int Rocks() => Count("Rock(Clone)") + Count("Stone(Clone)");
         // The first wait is rolled before any Update, so it is 0; the next one is from 1.5 to 2 s.
         Run(0.04f);
-        Assert.Equal(2, Count("Rock(Clone)") + Count("Stone(Clone)"));
+        Assert.Equal(2, Rocks());
         Run(1.46f);
-        Assert.Equal(2, Count("Rock(Clone)") + Count("Stone(Clone)"));
+        Assert.Equal(2, Rocks());
         Run(0.56f);
-        Assert.Equal(3, Count("Rock(Clone)") + Count("Stone(Clone)"));
+        Assert.Equal(3, Rocks());
         Assert.All(Engine.objects.Where(o => o.name.EndsWith("(Clone)")), rock =>
         {
             Vector3 position = rock.transform.position;

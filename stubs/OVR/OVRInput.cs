@@ -5,16 +5,33 @@ using UnityEngine;
 
 public static class OVRInput
 {
-    public enum Axis1D { SecondaryHandTrigger, SecondaryIndexTrigger }
+    public enum Axis1D
+    {
+        SecondaryHandTrigger,
+        SecondaryIndexTrigger
+    }
 
-    public enum Axis2D { PrimaryThumbstick }
+    public enum Axis2D
+    {
+        PrimaryThumbstick
+    }
 
-    public enum Button { SecondaryHandTrigger, SecondaryIndexTrigger }
+    public enum Button
+    {
+        SecondaryHandTrigger,
+        SecondaryIndexTrigger
+    }
 
     /// <summary>
     /// Input is read alike whichever controller is named.
     /// </summary>
-    public enum Controller { Active, Touch, LTouch, RTouch }
+    public enum Controller
+    {
+        Active,
+        Touch,
+        LTouch,
+        RTouch
+    }
 
     static Dictionary<object, object> set = new(), state = new(), last = new();
 
