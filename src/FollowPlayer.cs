@@ -19,7 +19,7 @@ public class FollowPlayer : MonoBehaviour
 	void FixedUpdate() 
 	{
 		Vector3 targetCamPos = target.position + offset;
-		transform.position = Vector3.Lerp(transform.position, targetCamPos, smoothing * Time.unscaledDeltaTime);
+		transform.position = Vector3.Lerp(transform.position, targetCamPos, smoothing * Time.deltaTime);
 	}
 
 }

@@ -35,14 +35,14 @@ public class InputDebugging : MonoBehaviour {
             DebugText.text += "\n Right Trigger pressed once (as float)";
         }
 
-        else if (OVRInput.Get(OVRInput.Axis1D.SecondaryHandTrigger, OVRInput.Controller.Touch) >= 0.5f)
-        {
-            DebugText.text += "\n Right grip pressed continuously";
-        }
-        
         else if (OVRInput.GetUp(OVRInput.Button.SecondaryIndexTrigger, OVRInput.Controller.Touch))
         {
             DebugText.text = "\n Right Trigger released";
+        }
+
+        else if (OVRInput.Get(OVRInput.Axis1D.SecondaryHandTrigger, OVRInput.Controller.Touch) >= 0.5f)
+        {
+            DebugText.text += "\n Right grip pressed continuously";
         }
     }
 }

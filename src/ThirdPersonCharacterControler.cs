@@ -20,7 +20,7 @@ public class ThirdPersonCharacterControler : MonoBehaviour
         // units per second.
         movement = (movement.magnitude == 0) ? Vector3.zero : (movement / movement.magnitude);
         movement *= Time.deltaTime * Walk_speed;
-        transform.Translate(movement);
+        transform.Translate(movement, Space.World);
     }
 
 }

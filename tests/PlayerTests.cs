@@ -138,6 +138,8 @@ public class PlayerTests : SceneTest
         ThirdPersonCharacterControler walker = Add<ThirdPersonCharacterControler>("Rig");
         walker.character = new GameObject("Character");
         walker.character.transform.rotation = Quaternion.LookRotation(new Vector3(1, 1, 0));
+        // The rig's own turn does not turn the walk.
+        walker.transform.rotation = Quaternion.LookRotation(Vector3.back);
         OVRInput.SetAxis2D(OVRInput.Axis2D.PrimaryThumbstick, new Vector2(0, 0.3f));
         OVRInput.Update();
         Run(1);

@@ -111,6 +111,11 @@ public class MonoBehaviour : Behaviour
 /// Positions are world positions; moving an object moves its children by as much. Rotation is not
 /// passed on to children, and scale is not modelled.
 /// </summary>
+public enum Space
+{
+    World, Self
+}
+
 public class Transform : Component
 {
     Vector3 _position;
@@ -157,7 +162,7 @@ public class Transform : Component
         _parent?.children.Add(this);
     }
 
-    public void Translate(Vector3 translation) => position += rotation * translation;
+    public void Translate(Vector3 translation, Space relativeTo = Space.Self) => position += relativeTo == Space.World ? translation : rotation * translation;
 
     public Vector3 TransformDirection(float x, float y, float z) => rotation * new Vector3(x, y, z);
 
