@@ -107,15 +107,15 @@ public class MonoBehaviour : Behaviour
     public void StartCoroutine(System.Collections.IEnumerator routine) => Engine.StartCoroutine(this, routine);
 }
 
-/// <summary>
-/// Positions are world positions; moving an object moves its children by as much. Rotation is not
-/// passed on to children, and scale is not modelled.
-/// </summary>
 public enum Space
 {
     World, Self
 }
 
+/// <summary>
+/// Positions are world positions; moving an object moves its children by as much. Rotation is not
+/// passed on to children, and scale is not modelled.
+/// </summary>
 public class Transform : Component
 {
     Vector3 _position;
