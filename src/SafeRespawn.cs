@@ -10,10 +10,6 @@ public class SafeRespawn : MonoBehaviour
         // load request exist. The request is cleared so it applies once.
         if (PlayerPrefs.GetInt("Saved") == 1 && PlayerPrefs.GetInt("TimeToLoad") == 1)
         {
-            Vector3 PlayerPos = Player.transform.position;
-            Vector3 PlayerNewPos = Player.transform.position;
-            Vector3 PlayerNewPosTrans = Player.transform.position;
-
             float P_x = PlayerPrefs.GetFloat("p_x");
             float P_y = PlayerPrefs.GetFloat("p_y");
             float P_z = PlayerPrefs.GetFloat("p_z");       
