@@ -32,10 +32,8 @@ public static class Engine
     public static void Step(float deltaTime)
     {
         frame++;
-        Time.unscaledDeltaTime = deltaTime;
         Time.deltaTime = deltaTime * Time.timeScale;
         now += Time.deltaTime;
-        Time.time = (float)now;
         Input.down = Input.pressed;
         Input.pressed = new();
         IEnumerable<MonoBehaviour> scripts = Active().SelectMany(o => o.components).OfType<MonoBehaviour>();
@@ -98,7 +96,6 @@ public static class Engine
         destroys.Clear();
         routines.Clear();
         now = frame = 0;
-        Time.time = 0;
         Time.timeScale = 1;
         Input.axes.Clear();
         Input.pressed.Clear();
@@ -115,7 +112,7 @@ public class WaitForSeconds
 
 public static class Time
 {
-    public static float deltaTime, unscaledDeltaTime, time, timeScale = 1;
+    public static float deltaTime, timeScale = 1;
 }
 
 public static class Input
